@@ -91,6 +91,36 @@ namespace Oblano
       {
          point = p;
       }
+
+     unsafe public bool isModified
+     {
+        get { return point->modified != 0; }
+     }
+
+     /// <summary>
+     /// Copies the whole point, its modified flag included.
+     /// </summary>
+     unsafe public void copyFrom(TimePointStreamingControlPoint other)
+     {
+        *point = *other.point;
+     }
+
+     /// <summary>
+     /// Each setter marks the point modified, so that OutputInterval carries it forward.
+     /// </summary>
+     unsafe public void setPosition(Vector3 position)
+     {
+        point->x = position.x;
+        point->y = position.y;
+        point->z = position.z;
+        point->modified = 1;
+     }
+
+     unsafe public void setIntensity(float intensity)
+     {
+        point->intensity = intensity;
+        point->modified = 1;
+     }
    }
 
 }
