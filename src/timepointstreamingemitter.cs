@@ -65,6 +65,34 @@ namespace Oblano {
         this.emitter = emitter; this.callback_func = callback; this.user_ptr = user_obj; _interval =  new OutputInterval(new List<TimePointOnOutputInterval>(6)); _deadline = new TimePoint(0,0); 
       }
 
+      /// <summary>
+      /// Called from the native output thread once an interval. The interval's time points go on
+      /// from the last sample time with no gap, one sampling interval apart, each over
+      /// getMaximumControlPointCount() points of the native buffer; the deadline is that last
+      /// sample time, before the interval's first sample.
+      /// </summary>
+      protected override unsafe void emit(IntPtr samples, uint sample_count)
+      {
+        const ulong unit = 4294967295;
+        IntPtr last = emitter.getManagedLastSampleTime(), step = emitter.getManagedSamplingInterval();
+        long seconds = Marshal.ReadInt64(last);
+        ulong fraction = (uint)Marshal.ReadInt32(last, 8);
+        ulong interval = (ulong)Marshal.ReadInt64(step) * unit + (uint)Marshal.ReadInt32(step, 8);
+        int count = (int)emitter.getMaximumControlPointCount();
+        BControlPointPersistent* point = (BControlPointPersistent*)samples;
+        _deadline.sec = seconds;
+        _deadline.fractional = (uint)fraction;
+        _interval.tpoints.Clear();
+        for (uint s = 0; s < sample_count; ++s)
+        {
+          fraction += interval;
+          var points = new List<TimePointStreamingControlPoint>(count);
+          for (int c = 0; c < count; ++c)
+            points.Add(new TimePointStreamingControlPoint(point++));
+          _interval.tpoints.Add(new TimePointOnOutputInterval(seconds + (long)(fraction / unit), (uint)(fraction % unit), points));
+        }
+        callback_func(emitter, _interval, _deadline, user_ptr);
+      }
 
     }
 
