@@ -300,6 +300,18 @@ static float auto_phase(const NVector3& position) {
   return phase < (float)two_pi ? phase : 0.0f;
 }
 
+// The methods that every control point type has alike.
+#define CONTROL_POINT_EXPORTS(Type, position_param)                                                    \
+  OBLANO_EXPORT NVector3* Type##_getPosition(Type* self) { return &self->position; }                  \
+  OBLANO_EXPORT void Type##_setPosition(Type* self, NVector3* position) {                             \
+    if (present(position, position_param)) self->position = *position;                               \
+  }                                                                                                   \
+  OBLANO_EXPORT float Type##_getIntensity(Type* self) { return self->intensity; }                     \
+  OBLANO_EXPORT void Type##_setIntensity(Type* self, float intensity) { self->intensity = intensity; } \
+  OBLANO_EXPORT void Type##_setPhaseAngle(Type* self, float phase) { self->phase_angle = phase; }     \
+  OBLANO_EXPORT void Type##_autoPhaseAngle(Type* self) { self->phase_angle = auto_phase(self->position); } \
+  OBLANO_EXPORT float Type##_getPhaseAngle(Type* self) { return self->phase_angle; }
+
 static ControlPointBase control_point(NVector3 position, float intensity, float phase_angle) {
   ControlPointBase point;
   point.position = position;
@@ -325,15 +337,7 @@ OBLANO_EXPORT ControlPointBase* new_ControlPointBase__SWIG_4(NVector3* position,
 }
 OBLANO_EXPORT void delete_ControlPointBase(ControlPointBase* self) { delete self; }
 
-OBLANO_EXPORT NVector3* ControlPointBase_getPosition(ControlPointBase* self) { return &self->position; }
-OBLANO_EXPORT void ControlPointBase_setPosition(ControlPointBase* self, NVector3* position) {
-  if (present(position, "iposition")) self->position = *position;
-}
-OBLANO_EXPORT float ControlPointBase_getIntensity(ControlPointBase* self) { return self->intensity; }
-OBLANO_EXPORT void ControlPointBase_setIntensity(ControlPointBase* self, float intensity) { self->intensity = intensity; }
-OBLANO_EXPORT void ControlPointBase_setPhaseAngle(ControlPointBase* self, float phase) { self->phase_angle = phase; }
-OBLANO_EXPORT void ControlPointBase_autoPhaseAngle(ControlPointBase* self) { self->phase_angle = auto_phase(self->position); }
-OBLANO_EXPORT float ControlPointBase_getPhaseAngle(ControlPointBase* self) { return self->phase_angle; }
+CONTROL_POINT_EXPORTS(ControlPointBase, "iposition")
 OBLANO_EXPORT NVector3* ControlPointBase_position_get(ControlPointBase* self) { return &self->position; }
 OBLANO_EXPORT void ControlPointBase_position_set(ControlPointBase* self, NVector3* position) {
   if (position) self->position = *position;
@@ -416,17 +420,9 @@ OBLANO_EXPORT AmplitudeModulationControlPoint* new_AmplitudeModulationControlPoi
 }
 OBLANO_EXPORT void delete_AmplitudeModulationControlPoint(AmplitudeModulationControlPoint* self) { delete self; }
 
-OBLANO_EXPORT NVector3* AmplitudeModulationControlPoint_getPosition(AmplitudeModulationControlPoint* self) { return &self->position; }
-OBLANO_EXPORT void AmplitudeModulationControlPoint_setPosition(AmplitudeModulationControlPoint* self, NVector3* position) {
-  if (present(position, "position")) self->position = *position;
-}
-OBLANO_EXPORT float AmplitudeModulationControlPoint_getIntensity(AmplitudeModulationControlPoint* self) { return self->intensity; }
-OBLANO_EXPORT void AmplitudeModulationControlPoint_setIntensity(AmplitudeModulationControlPoint* self, float intensity) { self->intensity = intensity; }
+CONTROL_POINT_EXPORTS(AmplitudeModulationControlPoint, "position")
 OBLANO_EXPORT float AmplitudeModulationControlPoint_getFrequency(AmplitudeModulationControlPoint* self) { return self->frequency; }
 OBLANO_EXPORT void AmplitudeModulationControlPoint_setFrequency(AmplitudeModulationControlPoint* self, float frequency) { self->frequency = frequency; }
-OBLANO_EXPORT void AmplitudeModulationControlPoint_setPhaseAngle(AmplitudeModulationControlPoint* self, float phase) { self->phase_angle = phase; }
-OBLANO_EXPORT void AmplitudeModulationControlPoint_autoPhaseAngle(AmplitudeModulationControlPoint* self) { self->phase_angle = auto_phase(self->position); }
-OBLANO_EXPORT float AmplitudeModulationControlPoint_getPhaseAngle(AmplitudeModulationControlPoint* self) { return self->phase_angle; }
 
 OBLANO_EXPORT ControlPointCollection* new_ControlPointCollection() { return new ControlPointCollection(); }
 OBLANO_EXPORT void delete_ControlPointCollection(ControlPointCollection* self) { delete self; }
@@ -503,9 +499,7 @@ OBLANO_EXPORT void StringList_reserve(StringList* self, uint32_t n) { self->rese
 OBLANO_EXPORT char* StringList_getitemcopy(StringList* self, int index) {
   return check_index(index, self->size()) ? managed_string((*self)[index]) : nullptr;
 }
-OBLANO_EXPORT char* StringList_getitem(StringList* self, int index) {
-  return check_index(index, self->size()) ? managed_string((*self)[index]) : nullptr;
-}
+OBLANO_EXPORT char* StringList_getitem(StringList* self, int index) { return StringList_getitemcopy(self, index); }
 OBLANO_EXPORT void StringList_setitem(StringList* self, int index, const char* value) {
   if (check_index(index, self->size()) && check_string(value)) (*self)[index] = value;
 }
