@@ -180,8 +180,8 @@ struct StateEmitter {
 
 typedef std::lock_guard<std::recursive_mutex> Guard;
 
-static float grid_size(const StateEmitter& state, uint32_t transducers) {
-  return state.array ? transducers * state.array->definition.pitch : 0.0f;
+static float grid_size(const StateEmitter& state, uint32_t ArrayDefinition::*transducers) {
+  return state.array ? state.array->definition.*transducers * state.array->definition.pitch : 0.0f;
 }
 
 static float space_size(const StateEmitter& state, float ArrayDefinition::*size) {
@@ -194,7 +194,8 @@ static std::string option(StateEmitter& state, const char* name) {
   return found == state.options.end() ? std::string() : found->second;
 }
 
-// The exports that both emitters have alike; `Type` holds its StateEmitter as `state`.
+// The exports that both emitters have alike; `Type` holds its StateEmitter as `state`. Without an
+// array there is no rate limit to hold a sample rate to, so setSampleRate then keeps the rate.
 #define EMITTER_EXPORTS(Type)                                                                       \
   OBLANO_EXPORT void Type##_initialize(Type* self) {                                                \
     Guard guard(self->state.mutex);                                                                 \
@@ -202,10 +203,10 @@ static std::string option(StateEmitter& state, const char* name) {
   }                                                                                                 \
   OBLANO_EXPORT int32_t Type##_isConnected(Type* self) { return self->state.array != nullptr; }     \
   OBLANO_EXPORT float Type##_arrayWidth(Type* self) {                                               \
-    return grid_size(self->state, self->state.array ? self->state.array->definition.columns : 0);   \
+    return grid_size(self->state, &ArrayDefinition::columns);                                       \
   }                                                                                                 \
   OBLANO_EXPORT float Type##_arrayDepth(Type* self) {                                               \
-    return grid_size(self->state, self->state.array ? self->state.array->definition.rows : 0);      \
+    return grid_size(self->state, &ArrayDefinition::rows);                                          \
   }                                                                                                 \
   OBLANO_EXPORT float Type##_interactionSpaceWidth(Type* self) {                                    \
     return space_size(self->state, &ArrayDefinition::space_width);                                  \
