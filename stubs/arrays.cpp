@@ -77,6 +77,11 @@ struct DeviceInfo {
 
 typedef std::vector<DeviceInfo> DeviceInfoList;
 
+// A new info naming the array, or naming nothing for a null array.
+static DeviceInfo* device_info(const Array* array) {
+  return new DeviceInfo{array ? array->definition.identifier : ""};
+}
+
 OBLANO_EXPORT void delete_DeviceInfo(DeviceInfo* self) { delete self; }
 OBLANO_EXPORT char* DeviceInfo_getDeviceIdentifier(DeviceInfo* self) { return managed_string(self->identifier); }
 OBLANO_EXPORT void delete_DeviceInfoList(DeviceInfoList* self) { delete self; }
@@ -112,12 +117,11 @@ OBLANO_EXPORT uint32_t OblanoLibrary_getDeviceIdentifier(OblanoLibrary*, uint32_
 }
 
 OBLANO_EXPORT DeviceInfo* OblanoLibrary_getDeviceInfoByIdentifier_internal(OblanoLibrary*, const char* identifier) {
-  Array* array = find_array(identifier);
-  return new DeviceInfo{array ? array->definition.identifier : ""};
+  return device_info(find_array(identifier));
 }
 
 OBLANO_EXPORT DeviceInfo* OblanoLibrary_getDeviceInfoByIndex(OblanoLibrary*, uint32_t index) {
-  return new DeviceInfo{index < array_count ? arrays[index].definition.identifier : ""};
+  return device_info(index < array_count ? &arrays[index] : nullptr);
 }
 
 OBLANO_EXPORT int32_t OblanoLibrary_isDeviceConnected(OblanoLibrary*, const char* identifier) {
@@ -245,9 +249,18 @@ static std::string option(StateEmitter& state, const char* name) {
     return managed_string(option(self->state, name));                                               \
   }                                                                                                 \
   OBLANO_EXPORT DeviceInfo* Type##_getDeviceInfo(Type* self) {                                      \
-    return new DeviceInfo{self->state.array ? self->state.array->definition.identifier : ""};       \
+    return device_info(self->state.array);                                                          \
   }                                                                                                 \
   OBLANO_EXPORT StateEmitter* Type##_getStateEmitter(Type* self) { return &self->state; }
+
+// A new emitter holding the array named, or the first free one when `any`; unconnected when that
+// array is unknown or claimed, or when no identifier is given without `any`.
+template <typename Emitter>
+static Emitter* new_emitter(const char* identifier, bool any) {
+  Emitter* emitter = new Emitter();
+  emitter->state.array = (any || identifier) ? claim(emitter, identifier) : nullptr;
+  return emitter;
+}
 
 // ---- The amplitude-modulation emitter ----
 
@@ -259,15 +272,10 @@ struct AmplitudeModulationEmitter {
 EMITTER_EXPORTS(AmplitudeModulationEmitter)
 
 OBLANO_EXPORT AmplitudeModulationEmitter* new_AmplitudeModulationEmitter__SWIG_0() {
-  AmplitudeModulationEmitter* emitter = new AmplitudeModulationEmitter();
-  emitter->state.array = claim(emitter, nullptr);
-  return emitter;
+  return new_emitter<AmplitudeModulationEmitter>(nullptr, true);
 }
-
 OBLANO_EXPORT AmplitudeModulationEmitter* new_AmplitudeModulationEmitter__SWIG_1(const char* identifier) {
-  AmplitudeModulationEmitter* emitter = new AmplitudeModulationEmitter();
-  emitter->state.array = identifier ? claim(emitter, identifier) : nullptr;
-  return emitter;
+  return new_emitter<AmplitudeModulationEmitter>(identifier, false);
 }
 
 OBLANO_EXPORT void delete_AmplitudeModulationEmitter(AmplitudeModulationEmitter* self) {
@@ -316,6 +324,10 @@ struct NativeTime {
 static const uint64_t fraction_units = 4294967295u;
 static const uint32_t intervals_per_second = 100;
 
+// The time between two samples at the rate in force, in fraction units; the output thread and the
+// managed side's sample times both step by exactly this.
+static uint64_t sampling_step(const StateEmitter& state) { return fraction_units / state.sample_rate; }
+
 static uint64_t to_units(const NativeTime& time) { return (uint64_t)time.seconds * fraction_units + time.fraction; }
 static NativeTime from_units(uint64_t units) { return {(int64_t)(units / fraction_units), (uint32_t)(units % fraction_units)}; }
 
@@ -361,7 +373,7 @@ static void stream(TimePointStreamingEmitter* self) {
   while (self->running) {
     uint32_t count = self->control_point_count;
     uint32_t sample_count = std::max(1u, self->state.sample_rate / intervals_per_second);
-    uint64_t step = fraction_units / self->state.sample_rate;
+    uint64_t step = sampling_step(self->state);
     samples.clear();
     for (uint32_t s = 0; s < sample_count; ++s) samples.insert(samples.end(), self->emitted.begin(), self->emitted.end());
     EmissionCallbackWrapper* callback = self->callback;
@@ -385,15 +397,11 @@ static void stop_output(TimePointStreamingEmitter* self) {
   if (self->thread.joinable()) self->thread.join();
 }
 
-static TimePointStreamingEmitter* streaming_emitter(const char* identifier, bool any) {
-  TimePointStreamingEmitter* emitter = new TimePointStreamingEmitter();
-  emitter->state.array = (any || identifier) ? claim(emitter, identifier) : nullptr;
-  return emitter;
+OBLANO_EXPORT TimePointStreamingEmitter* new_TimePointStreamingEmitter__SWIG_0() {
+  return new_emitter<TimePointStreamingEmitter>(nullptr, true);
 }
-
-OBLANO_EXPORT TimePointStreamingEmitter* new_TimePointStreamingEmitter__SWIG_0() { return streaming_emitter(nullptr, true); }
 OBLANO_EXPORT TimePointStreamingEmitter* new_TimePointStreamingEmitter__SWIG_1(const char* identifier) {
-  return streaming_emitter(identifier, false);
+  return new_emitter<TimePointStreamingEmitter>(identifier, false);
 }
 
 OBLANO_EXPORT void delete_TimePointStreamingEmitter(TimePointStreamingEmitter* self) {
@@ -447,7 +455,7 @@ OBLANO_EXPORT int32_t TimePointStreamingEmitter_setManagedEmissionCallback(TimeP
 
 OBLANO_EXPORT NativeTime* TimePointStreamingEmitter_getManagedSamplingInterval(TimePointStreamingEmitter* self) {
   Guard guard(self->state.mutex);
-  self->sampling_interval = from_units(fraction_units / self->state.sample_rate);
+  self->sampling_interval = from_units(sampling_step(self->state));
   return &self->sampling_interval;
 }
 
