@@ -102,11 +102,7 @@ struct OblanoLibrary {
 
 OBLANO_EXPORT OblanoLibrary* new_OblanoLibrary__SWIG_0() { return new OblanoLibrary(); }
 OBLANO_EXPORT OblanoLibrary* new_OblanoLibrary__SWIG_1(OblanoLibrary* other) {
-  if (!other) {
-    raise_exception(ArgumentNull, "other", "Attempt to dereference null object");
-    return nullptr;
-  }
-  return new OblanoLibrary(*other);
+  return present(other, "other") ? new OblanoLibrary(*other) : nullptr;
 }
 OBLANO_EXPORT void delete_OblanoLibrary(OblanoLibrary* self) { delete self; }
 
@@ -284,10 +280,7 @@ OBLANO_EXPORT void delete_AmplitudeModulationEmitter(AmplitudeModulationEmitter*
 }
 
 OBLANO_EXPORT int32_t AmplitudeModulationEmitter_update_internal(AmplitudeModulationEmitter* self, ControlPointCollection* points) {
-  if (!points) {
-    raise_exception(ArgumentNull, "points", "Attempt to dereference null object");
-    return false;
-  }
+  if (!present(points, "points")) return false;
   Guard guard(self->state.mutex);
   if (!self->state.array || points->size() > self->state.array->definition.control_point_limit) return false;
   self->emitted = *points;

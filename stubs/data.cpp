@@ -36,8 +36,7 @@ uint32_t copy_to_buffer(const std::string& text, char* buffer, uint32_t buffer_s
   return (uint32_t)text.size();
 }
 
-// Raises ArgumentNullException for a null object; true when it is there.
-static bool present(const void* object, const char* param) {
+bool present(const void* object, const char* param) {
   if (!object) raise_exception(ArgumentNull, param, "Attempt to dereference null object");
   return object != nullptr;
 }

@@ -16,6 +16,9 @@ enum ExceptionKind { ArgumentNull = 0, ArgumentOutOfRange = 1, Argument = 2 };
 // Sets the managed exception that the calling wrapper rethrows when this native call returns.
 void raise_exception(ExceptionKind kind, const char* param, const char* message);
 
+// Raises ArgumentNullException for a null object; true when it is there.
+bool present(const void* object, const char* param);
+
 // A string handed back to managed code: malloc'd, as the marshaller frees it.
 char* managed_string(const std::string& text);
 
