@@ -347,9 +347,9 @@ struct EmissionCallbackWrapper {
 
 struct TimePointStreamingEmitter {
   StateEmitter state;
-  uint32_t control_point_count = 1;
   EmissionCallbackWrapper* callback = nullptr;
-  std::vector<BControlPointPersistent> emitted = std::vector<BControlPointPersistent>(1);  // the array's last state
+  // The array's last state, one entry for each control point of the maximum count.
+  std::vector<BControlPointPersistent> emitted = std::vector<BControlPointPersistent>(1);
   NativeTime last_sample_time{}, sampling_interval{};
   bool running = false;
   std::condition_variable_any wake;
@@ -364,13 +364,14 @@ static void stream(TimePointStreamingEmitter* self) {
   std::unique_lock<std::recursive_mutex> lock(self->state.mutex);
   std::vector<BControlPointPersistent> samples;
   while (self->running) {
-    uint32_t count = self->control_point_count;
+    uint32_t count = self->emitted.size();
     uint32_t sample_count = std::max(1u, self->state.sample_rate / intervals_per_second);
     uint64_t step = sampling_step(self->state);
     samples.clear();
     for (uint32_t s = 0; s < sample_count; ++s) samples.insert(samples.end(), self->emitted.begin(), self->emitted.end());
     EmissionCallbackWrapper* callback = self->callback;
     if (callback && callback->hook && !callback->suspended) callback->hook(samples.data(), sample_count);
+    // The callback may have changed the count within the interval.
     for (uint32_t c = 0; c < std::min<size_t>(count, self->emitted.size()); ++c) {
       self->emitted[c] = samples[(sample_count - 1) * count + c];
       self->emitted[c].modified = 0;
@@ -405,14 +406,13 @@ OBLANO_EXPORT void delete_TimePointStreamingEmitter(TimePointStreamingEmitter* s
 
 OBLANO_EXPORT uint32_t TimePointStreamingEmitter_setMaximumControlPointCount(TimePointStreamingEmitter* self, uint32_t count) {
   Guard guard(self->state.mutex);
-  self->control_point_count = std::min(count, TimePointStreamingEmitter_getMaximumControlPointLimit(self));
-  self->emitted.resize(self->control_point_count, BControlPointPersistent{});
-  return self->control_point_count;
+  self->emitted.resize(std::min(count, TimePointStreamingEmitter_getMaximumControlPointLimit(self)), BControlPointPersistent{});
+  return self->emitted.size();
 }
 
 OBLANO_EXPORT uint32_t TimePointStreamingEmitter_getMaximumControlPointCount(TimePointStreamingEmitter* self) {
   Guard guard(self->state.mutex);
-  return self->control_point_count;
+  return self->emitted.size();
 }
 
 OBLANO_EXPORT int32_t TimePointStreamingEmitter_start(TimePointStreamingEmitter* self) {
