@@ -19,7 +19,7 @@ public class TimeBase
    public double seconds()
    {
       // Example: sec 3, fractional 2147483648 gives about 3.5.
-      return sec + (double)fractional / 4294967295.0;
+      return sec + (double)fractional / UInt32.MaxValue;
    }
 }
 

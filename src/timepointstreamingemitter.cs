@@ -73,7 +73,7 @@ namespace Oblano {
       /// </summary>
       protected override unsafe void emit(IntPtr samples, uint sample_count)
       {
-        const ulong unit = 4294967295;
+        const ulong unit = uint.MaxValue;
         IntPtr last = emitter.getManagedLastSampleTime(), step = emitter.getManagedSamplingInterval();
         long seconds = Marshal.ReadInt64(last);
         ulong fraction = (uint)Marshal.ReadInt32(last, 8);

@@ -314,7 +314,7 @@ struct NativeTime {
   uint32_t fraction;
 };
 
-static const uint64_t fraction_units = 4294967295u;
+static const uint64_t fraction_units = UINT32_MAX;
 static const uint32_t intervals_per_second = 100;
 
 // The time between two samples at the rate in force, in fraction units; the output thread and the

@@ -12,7 +12,7 @@ public class StreamingTests
     // What one callback saw: its time points, the deadline, the state the interval started from.
     record Interval(List<ulong> Times, ulong Deadline, int Points, float StartX, bool StartModified, object User);
 
-    static ulong Units(TimeBase time) => (ulong)time.sec * 4294967295 + time.fractional;
+    static ulong Units(TimeBase time) => (ulong)time.sec * uint.MaxValue + time.fractional;
     static unsafe float X(TimePointStreamingControlPoint point) => point.point->x;
 
     static bool WaitFor(Func<bool> condition)
@@ -61,7 +61,7 @@ public class StreamingTests
         Thread.Sleep(50);
         Assert.Equal(stopped, Count(seen));
 
-        ulong step = 4294967295UL / emitter.getSampleRate();
+        ulong step = uint.MaxValue / emitter.getSampleRate();
         for (int i = 0; i < seen.Count; ++i)
         {
             Interval interval = seen[i];
